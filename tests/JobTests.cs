@@ -31,7 +31,7 @@ public class JobTests
 		Assert.StartsWith ("accel 1 steer 0 ebrake 0 brake 0 alphas 0.2 ", lines[1]);
 		Assert.Equal (lines[1], lines[2]);
 		Assert.StartsWith ("accel 0 steer 0 ebrake 0 brake 0 alphas 0.3 ", lines[3]);
-		Assert.StartsWith ("accel 0 steer 0 ebrake 0 brake 1 ", lines[4]);
+		Assert.StartsWith ("accel 0 steer 0 ebrake 0 brake 1 alphas 0.3 0.2 ", lines[4]);
 		Assert.StartsWith ("accel 0 steer 0 ebrake 0 brake 0 alphas 0.3 0.3 ", lines[5]);
 		Assert.StartsWith ("accel 0 steer -1 ebrake 0 ", lines[6]);
 		Assert.StartsWith ("accel 0 steer 1 ebrake 0 ", lines[7]);
@@ -58,7 +58,8 @@ public class JobTests
 	[Fact]
 	public void WheelSlipOverOnePointFiveMakesSmoke ()
 	{
-		var lines = Run ("slip 0 0\nslip 1 4\nslip 1.5 -1.5\n");
+		var lines = Run ("slip 3 0.5\nslip 3 4\nslip 1.5 -1.5\n");
+		Assert.EndsWith (" smoke 1.5", lines[0]);
 		Assert.EndsWith (" smoke 2", lines[1]);
 		Assert.EndsWith (" smoke 0", lines[2]);
 	}

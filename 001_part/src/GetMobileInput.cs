@@ -124,14 +124,13 @@ public class GetMobileInput : MonoBehaviour
 		}
 
 		
-		// Any throttleInput at or below zero, including -1 from the brake, restores the released
-		// alpha.
+		// The throttle button is released at or below zero, the brake button at zero or above.
 		if (throttleButton != null && throttleInput < Mathf.Epsilon) {
 			var alphaButton = throttleButton.color;
 			alphaButton.a = alphaButtonReleased;	
 			throttleButton.color = alphaButton;
 		}
-		if (brakeButton != null && throttleInput < Mathf.Epsilon) {
+		if (brakeButton != null && throttleInput >= 0) {
 			var alphaButton = brakeButton.color;
 			alphaButton.a = alphaButtonReleased;	
 			brakeButton.color = alphaButton;

@@ -20,7 +20,7 @@ public class wheelSlip : MonoBehaviour
 
 	/// <summary>
 	/// Each physics step reads this wheel's ground contact; side slip is checked first, then
-	/// forward slip. The forward pass assigns maxSize last, so its value is what the emitter keeps.
+	/// forward slip. A forward slip over 1.5 sets maxSize last; else the side pass's value stays.
 	/// </summary>
 	void  FixedUpdate (){
 	
@@ -66,8 +66,6 @@ public class wheelSlip : MonoBehaviour
 			} 
 		}else{
 		 	
-			SlipPrefab.GetComponent<ParticleEmitter>().maxSize=0;
-			
 			if(GetComponent<AudioSource>()){
 					if(isPlayingForward){
 				}
