@@ -62,6 +62,11 @@ public class JobTests
 		Assert.EndsWith (" smoke 1.5", lines[0]);
 		Assert.EndsWith (" smoke 2", lines[1]);
 		Assert.EndsWith (" smoke 0", lines[2]);
+
+		// A wheel with no SlipPrefab assigned and no slip.
+		var wheel = new UnityEngine.GameObject ();
+		wheel.AddComponent<wheelSlip> ().CorrespondingCollider = wheel.AddComponent<UnityEngine.WheelCollider> ();
+		wheel.SendMessage ("FixedUpdate");
 	}
 
 	[Fact]

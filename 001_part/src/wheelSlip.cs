@@ -42,7 +42,7 @@ public class wheelSlip : MonoBehaviour
 							} 
 		}else{
 		
-			SlipPrefab.GetComponent<ParticleEmitter>().maxSize=0;
+			if (SlipPrefab) SlipPrefab.GetComponent<ParticleEmitter>().maxSize=0;
 			if(GetComponent<AudioSource>()){
 					if(isPlayingSideways){
 				}
