@@ -6,9 +6,6 @@ public class Link : MonoBehaviour {
 	public GUIStyle link;
 	public GUIStyle style;
 	public GUISkin skin;
-	public Link ()
-	{
-	}
 	public virtual void OnGUI ()
 	{
 		GUI.skin = skin;
@@ -24,7 +21,7 @@ public class Link : MonoBehaviour {
 	public static void  AutoResize ( int screenWidth  ,   int screenHeight  )
 	{
 		// Float division keeps fractional ratios, such as 800/480 ≈ 1.67.
-		var resizeRatio = new Vector2 (Screen.width / UnityScript.Lang.UnityBuiltins.parseFloat (screenWidth), Screen.height / UnityScript.Lang.UnityBuiltins.parseFloat (screenHeight));
+		var resizeRatio = new Vector2 (Screen.width / (float)screenWidth, Screen.height / (float)screenHeight);
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (resizeRatio.x, resizeRatio.y, 1));
 	}
 	public virtual void  Main ()

@@ -201,11 +201,3 @@ namespace UnityEngine
 	public struct WheelHit { public float forwardSlip, sidewaysSlip; }
 	public struct RaycastHit { }
 }
-
-namespace UnityScript.Lang
-{
-	public static class UnityBuiltins
-	{
-		public static float parseFloat (int value) { return value; }
-	}
-}
