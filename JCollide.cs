@@ -10,7 +10,7 @@ public class JCollide : MonoBehaviour {
 				float magnitude = c.relativeVelocity.magnitude; // how hard did collider me?
 				// Dust spawns only where handleMe is on either side of the contact.
 				if ((cp.thisCollider == handleMe) || (cp.otherCollider == handleMe)) {
-					GameObject dust = (GameObject)Instantiate(prefab, cp.point, Quaternion.identity);
+					GameObject dust = Instantiate(prefab, cp.point, Quaternion.identity);
 					ParticleEmitter pe = dust.GetComponent<ParticleEmitter>();
 					// Emission grows with speed squared and is split across contacts: speed 4 with
 					// two contacts gives 4*4*10/2 = 80.

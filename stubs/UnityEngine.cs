@@ -11,10 +11,10 @@ namespace UnityEngine
 		// The copies that Instantiate made, for the host to see.
 		public static readonly List<GameObject> instantiated = new List<GameObject> ();
 
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
+		public static GameObject Instantiate (GameObject original, Vector3 position, Quaternion rotation)
 		{
 			var copy = new GameObject { position = position };
-			foreach (var c in ((GameObject)original).components) {
+			foreach (var c in original.components) {
 				var clone = (Component)c.MemberwiseClone ();
 				clone.gameObject = copy;
 				copy.components.Add (clone);
