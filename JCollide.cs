@@ -5,7 +5,7 @@ public class JCollide : MonoBehaviour {
 	public Collider handleMe;
 	
 	private void OnCollisionEnter (Collision c) {
-			int count_c = c.contacts.Length;
+			int contactCount = c.contacts.Length;
 			foreach (ContactPoint cp in c.contacts) {
 				float magnitude = c.relativeVelocity.magnitude; // how hard did collider me?
 				// Dust spawns only where handleMe is on either side of the contact.
@@ -14,10 +14,10 @@ public class JCollide : MonoBehaviour {
 					ParticleEmitter pe = dust.GetComponent<ParticleEmitter>();
 					// Emission grows with speed squared and is split across contacts: speed 4 with
 					// two contacts gives 4*4*10/2 = 80.
-					pe.minEmission = magnitude * magnitude * 10 / count_c;
-					pe.maxEmission = magnitude * magnitude * 10 / count_c;
+					pe.minEmission = magnitude * magnitude * 10 / contactCount;
+					pe.maxEmission = magnitude * magnitude * 10 / contactCount;
 					pe.emit = true;
-					pe.emitterVelocityScale = 0.01f * magnitude / count_c;
+					pe.emitterVelocityScale = 0.01f * magnitude / contactCount;
 				}
 			}
 		}
